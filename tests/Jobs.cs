@@ -203,6 +203,7 @@ public class Jobs
 	public void HiddenMarker()
 	{
 		Level("melee", "remote fpsjou", "wait 0.15");
-		Assert.False(Shown("fpsjou1.marqueur") || Shown("fpsjou2.marqueur"));
+		Assert.False(Shown("fpsjou2.marqueur"));
+		Assert.True(Shown("fpsjou1.marqueur"));
 	}
 }

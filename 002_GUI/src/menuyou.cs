@@ -7,9 +7,8 @@ public class menuyou : MonoBehaviour
 	
 	void Update()
 	{
-		// GetKey is true on every frame while escape is held, so each of those frames starts
-		// another switch.
-		if (Input.GetKey("escape"))
+		// GetKeyDown is true only on the frame escape goes down, so holding it starts one switch.
+		if (Input.GetKeyDown("escape"))
 		{
 			SwitchLevel ("menu");
 		}

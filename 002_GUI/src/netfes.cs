@@ -7,14 +7,14 @@ public class netfes : MonoBehaviour
 	
 	void Start()
 	{
-		// Both branches hide the mesh, so it is shown neither to the owner nor on remote copies.
+		// The owner's own mesh is hidden; remote copies show it.
 		if(nView.isMine)
 		{
 			meshyou.enabled  = false;
 		}
 		else
 		{
-			meshyou.enabled  = false;
+			meshyou.enabled  = true;
 		}
 	}
 }
