@@ -15,7 +15,4 @@ public class mousquit : MonoBehaviour
 
 	public virtual void Main() {
 	}
-
-	public mousquit() {
-	}
 }

@@ -13,7 +13,4 @@ public class mousw : MonoBehaviour
 
 	public virtual void Main() {
 	}
-
-	public mousw() {
-	}
 }
